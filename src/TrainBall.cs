@@ -1,0 +1,60 @@
+using UnityEngine;
+
+public class TrainBall : MonoBehaviour {
+
+	private int flag;
+	public Animation batter;
+	public AudioSource backNetAudio;
+	
+	void Start () {
+		backNetAudio = GameObject.FindWithTag("AudioBackNet").audio;
+		batter = GameObject.FindGameObjectWithTag("Batter").animation;
+		TrainBowlingMachine.chooseLength();
+
+		flag = 0;
+		TrainGameControl.stumpsHit = false;
+	}
+	
+	void FixedUpdate () 
+	{
+		if (flag == 0)
+		{
+			// Applied in the first physics step only; flag stops the push from repeating.
+			rigidbody.AddForce(new Vector3(-TrainBowlingMachine.line,TrainBowlingMachine.length,1.0f) * (TrainBowlingMachine.ballSpeed*-1), ForceMode.Impulse);
+			flag = 1;
+			
+		}
+		// Three seconds after release the ball is removed whether or not it was hit.
+		if (Time.time > TrainGameControl.releaseTime+3.0f)
+		{
+			Destroy(gameObject);
+		}
+
+
+	}
+
+	void OnTriggerEnter(Collider other) {
+		if(other.gameObject.tag == "BackNet")
+		{
+			backNetAudio.Play();
+		}
+
+		// Only the short length (index 2) hits the batter, and an evade prevents it.
+		if(other.gameObject.tag == "Batter" && TrainBowlingMachine.lengthIndex == 2 && !TrainBasicTap.evadePlayed)
+		{
+			batter.animation.Play("HitHead");
+			TrainSounds.GotHit();
+		}
+	}
+
+	void OnCollisionEnter(Collision collision) {
+
+		if (collision.gameObject.tag == "Stumps")
+		{
+			TrainSounds.StumpHit();
+			TrainGameControl.stumpsHit = true;
+			
+		}
+	}
+
+}
