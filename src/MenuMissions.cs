@@ -117,6 +117,21 @@ public class MenuMissions : MonoBehaviour
 				Application.OpenURL("http://www.facebook.com/garmedexApps");
 			}
 			
+			// A horizontal swipe turns the page, as on the world tour: left shows missions 6-10,
+			// right shows 1-5 again.
+			if(myTouch.phase == TouchPhase.Moved && Mathf.Abs(myTouch.deltaPosition.x) > Mathf.Abs(myTouch.deltaPosition.y)) {
+				if(myTouch.deltaPosition.x/Screen.width*100 < -1) {
+					Page2();
+				}
+				if(myTouch.deltaPosition.x/Screen.width*100 > 1) {
+					Page1();
+				}
+			}
+		}
+		
+		// The back key returns to the main menu.
+		if (Input.GetKeyDown(KeyCode.Escape)) {
+			Application.LoadLevel("MenuMain");
 		}
 	}
 	
