@@ -59,6 +59,8 @@ public class BasicTap : MonoBehaviour {
 		GUIRepeat.active = false;
 		hitFlag = false;
 		Touchable = 1;
+		// A scene left while paused (Quit, Repeat) must not open the next one paused.
+		paused = false;
 		norms = GameObject.FindWithTag("Norms").guiText;
 		GUIQuit.active = false;
 		GUIPauseA.active = false;

@@ -498,6 +498,16 @@ public class GameControl : MonoBehaviour
                 }
             }
         }
+
+        //After the win, a tap on the full screen tap continues to the result screen
+        if (wonFlag == true && Input.touchCount > 0)
+        {
+            Touch touchWon = Input.touches[0];
+            if (fullScreenTap.HitTest(touchWon.position) == true && touchWon.phase == TouchPhase.Ended)
+            {
+                Application.LoadLevel("Out");
+            }
+        }
     }
 
     /// <summary>
