@@ -95,3 +95,157 @@ public class MatchRuleTests
 		Assert.True(GameObject.FindWithTag("GUIFour").guiTexture.enabled);
 	}
 }
+
+public class MatchFlowTests
+{
+	static float Release() { return GameControl.releaseTime; }
+
+	// Match 1 at 145 for 4 (Bangladesh, which bowls no short balls): one swept six wins it.
+	static void CloseChase(params object[] more)
+	{
+		Play.Innings(new object[] { "FacebookActiveA", 1, "Difficulty", 1, "CountryID", 3 }.Concat(more).ToArray());
+		Timing.scoreCurrent = 145;
+		Play.Ball(Release, () => Bowler.lineIndex == 0);
+		Play.SwipeAt(10.5f, Bowler.ballSpeed, -100, 0);
+	}
+
+	[Fact]
+	public void WinningCelebratesRecordsTheMatchAndTheTapOpensTheResult()
+	{
+		CloseChase();
+		Engine.Wait(1);
+		Assert.Equal("  India win!", Play.Text("GUIScore"));
+		Assert.False(Play.Shown("fullScreenTap"));
+		Engine.Wait(5);
+		Assert.True(Play.Shown("fullScreenTap"));
+		Assert.True(Play.Shown("tapToCont"));
+		Assert.True(GameObject.FindWithTag("batter").animation["Celebrate"].enabled);
+		Assert.Equal(1, PlayerPrefs.GetInt("m2"));
+		Assert.Equal(2, PlayerPrefs.GetInt("currentMatch"));
+		Play.Tap("fullScreenTap");
+		Assert.Equal("Out", Engine.scene);
+		Assert.Equal("You Win!", Play.Text("winOrLose"));
+		Assert.Equal("India beat \nBangladesh by 6 wickets.", Play.Text("description"));
+		Assert.Equal("4 / 151", Play.Text("readyScreenTotal"));
+		Assert.Equal(151, PlayerPrefs.GetInt("TopScore"));
+	}
+
+	[Fact]
+	public void EasyShowsTheLengthMarkerEachBall()
+	{
+		Play.Innings("Difficulty", 1);
+		Play.Ball(Release, () => true);
+		string[] marks = { "marker_full", "marker_good", "marker_short" };
+		Assert.True(GameObject.FindWithTag("Marker").animation[marks[Bowler.lengthIndex]].enabled);
+	}
+
+	[Fact]
+	public void J8_PauseStopsTimeAndOffersQuitAndRepeat()
+	{
+		Play.Innings();
+		Play.Tap("Reset");
+		Assert.Equal(0, Time.timeScale);
+		Assert.True(Play.Shown("GUIQuit"));
+		float stopped = Time.time;
+		Engine.Wait(2);
+		Assert.Equal(stopped, Time.time);
+		Play.Tap("Reset");
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(Play.Shown("GUIQuit"));
+		Play.Tap("Reset");
+		Play.Tap("GUIRepeat");
+		Assert.Equal("Main", Engine.scene);
+		Assert.Equal(1, Time.timeScale);
+		Engine.Frame();
+		Assert.Equal("4 / 130    Need 20 from 30", Play.Text("GUIScore"));
+		Play.Tap("Reset");
+		Assert.Equal(0, Time.timeScale);
+		Play.Tap("GUIQuit");
+		Assert.Equal("MenuMain", Engine.scene);
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
+	public void J9_ButtonControlsPlayTheShots()
+	{
+		Play.Start("MenuMain");
+		Play.Tap("ControlsButton");
+		Play.Tap("PlayHit");
+		Play.Tap("playButton");
+		Engine.Wait(1);
+		Play.Tap("GUIReadyScreen");
+		Assert.True(Play.Shown("ControlUp"));
+		Play.Ball(Release, () => Bowler.lengthIndex == 0 && Bowler.lineIndex == 0);
+		Engine.Wait(10.5f / Bowler.ballSpeed - Engine.Step);
+		Play.Tap("ControlUp");
+		Assert.True(BasicTap.straightDrivePlayed);
+		Assert.Equal("Excellent", Play.Text("GUITiming"));
+		Assert.True(GameObject.FindWithTag("batter").animation["DriveStraight"].enabled);
+		Play.Ball(Release, () => true);
+		Play.Tap("ControlDefend");
+		Assert.True(BasicTap.defendPlayed);
+	}
+
+	[Fact]
+	public void J10_AMissionMetShowsItsPanelOnceAndTheMenuTicksIt()
+	{
+		Play.Innings("currentMatch", 3, "m3", 1);
+		Play.Ball(Release, () => Bowler.pullOn);
+		Play.SwipeAt(10.5f, Bowler.ballSpeed, -100, 0);
+		Assert.Equal(1, PlayerPrefs.GetInt("mission2Complete"));
+		Assert.True(Play.Shown("Mission2"));
+		Assert.True(GameObject.FindWithTag("Missions").animation.isPlaying);
+		Play.Tap("Reset");
+		Play.Tap("GUIQuit");
+		Play.Tap("ButtonMissions");
+		Assert.True(Play.Shown("MenuTick2"));
+	}
+
+	[Fact]
+	public void J11_AWicketShowsTheChangeoverAndTheInningsResumes()
+	{
+		Play.Innings("currentMatch", 3, "m3", 1, "CountryID", 3);
+		Play.Ball(Release, () => Bowler.pullOn);
+		Play.SwipeAt(13f, Bowler.ballSpeed, -100, 0);
+		Engine.Wait(1.1f);
+		Assert.Equal("Main_changeover", Engine.scene);
+		Engine.Frame();
+		Assert.Equal("10. Mohit", Play.Text("newBatter"));
+		Assert.Equal("Bhuvneshwar caught for 0\nBowler:  Tim", Play.Text("dismissedBatter"));
+		Assert.Equal(0, PlayerPrefs.GetInt("indScore"));
+		Play.Tap("fullScreenTap");
+		Assert.Equal("Main", Engine.scene);
+		Engine.Frame();
+		Assert.StartsWith("9 / 115    Need 30 from", Play.Text("GUIScore"));
+		Play.Ball(Release, () => true);
+		Assert.Equal(PlayerPrefs.GetInt("countTotal") + 1, GameControl.countTotal);
+		Assert.Equal(9, Initialise.wicketsLost);
+	}
+
+	[Fact]
+	public void J12_ResultScreenRepeatsOrQuitsAndAdvertisesOnlyWithoutTheUnlock()
+	{
+		Play.Start("MenuMain");
+		Engine.Wait(30);
+		Application.LoadLevel("Out");
+		Engine.Frame();
+		Random.seed = 0;
+		GameControl.required = 5;
+		Engine.Frame();
+		Assert.Equal("You Lose!", Play.Text("winOrLose"));
+		bool interstitial = Play.printed.Contains("InMobiAndroid.showInterstitial");
+		Assert.NotEqual(interstitial, Play.Shown("betwayAD"));
+		Play.Tap("GUIRepeat");
+		Assert.Equal("Main", Engine.scene);
+		Assert.Equal(0, PlayerPrefs.GetInt("NotFirstWicket"));
+		Application.LoadLevel("Out");
+		Engine.Frame();
+		Play.Tap("GUIQuit");
+		Assert.Equal("WorldTour", Engine.scene);
+		Play.Start("MenuMain", "IAPUnlocked", 1);
+		Engine.Wait(30);
+		Application.LoadLevel("Out");
+		Engine.Wait(1);
+		Assert.DoesNotContain(Play.printed, p => p.StartsWith("InMobiAndroid.show"));
+	}
+}
