@@ -272,8 +272,8 @@ public class TPGameControl : MonoBehaviour {
 				// we need to inform the player...
 				fullScreenTap.active = true;
 				wonFlag = true;
-				BasicTap.GUIPause.active = false; // so they can't pause anymore
-				BasicTap.GUIPauseA.active = false;
+				TPBasicTap.GUIPause.active = false; // so they can't pause anymore
+				TPBasicTap.GUIPauseA.active = false;
 				tapToCont.active = true;
 			
 			}
@@ -352,6 +352,16 @@ public class TPGameControl : MonoBehaviour {
 			}
 		}
 		
+		// After the win, a tap on the full screen tap continues to the result screen
+		if(wonFlag && Input.touchCount > 0)
+		{
+			Touch touchWon = Input.touches[0];
+			if((fullScreenTap.HitTest(touchWon.position)) && (touchWon.phase == TouchPhase.Ended))
+			{
+				Application.LoadLevel("Out");
+			}
+		}
+		
 
 		
 	}
@@ -381,7 +391,7 @@ public class TPGameControl : MonoBehaviour {
 		TPShotResult.guiOut.enabled = false;
 		
 		// can tap/swipe now because we are ready for the new delivery
-		BasicTap.Touchable = 1;
+		TPBasicTap.Touchable = 1;
 		
 		
 		
@@ -397,17 +407,17 @@ public class TPGameControl : MonoBehaviour {
 		Bowler.evadeOn = false;
 		Bowler.cutOn = false;
 		
-		BasicTap.hitFlag = false;
+		TPBasicTap.hitFlag = false;
 		
-		BasicTap.pullPlayed = false;
-		BasicTap.straightDrivePlayed = false;
-		BasicTap.slogPlayed = false;
-		BasicTap.sweepPlayed = false;
-		BasicTap.coverDrivePlayed = false;			
-		BasicTap.defendPlayed = false;
-		BasicTap.defendPlayedCover = false;
-		BasicTap.evadePlayed = false;
-		BasicTap.cutPlayed = false;
+		TPBasicTap.pullPlayed = false;
+		TPBasicTap.straightDrivePlayed = false;
+		TPBasicTap.slogPlayed = false;
+		TPBasicTap.sweepPlayed = false;
+		TPBasicTap.coverDrivePlayed = false;			
+		TPBasicTap.defendPlayed = false;
+		TPBasicTap.defendPlayedCover = false;
+		TPBasicTap.evadePlayed = false;
+		TPBasicTap.cutPlayed = false;
 		
 		BowledFlag = 0;
 		BowledFlag2 = 0;
@@ -520,7 +530,11 @@ public class TPGameControl : MonoBehaviour {
 		
 		}
 		
-		
-				
+		// The shared bowler scripts (BowlerSpeeds, BowlerLength, BowlerNames, Bowler) read the
+		// active bowler from GameControl
+		GameControl.bowlerActiveA = bowlerActiveA;
+		GameControl.bowlerActiveB = bowlerActiveB;
+		GameControl.bowlerActiveC = bowlerActiveC;
+		GameControl.bowlerActiveD = bowlerActiveD;
 	}
 }

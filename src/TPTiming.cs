@@ -39,7 +39,7 @@ public class TPTiming : MonoBehaviour
 		cameraOnDrive = GameObject.FindGameObjectWithTag("Camera").animation;	
 		sign = 0;
 		signA = 0;
-		outMethod = "bowled";
+		Timing.outMethod = "bowled";
 		sixHitLikely = false;
 	}	
 	
@@ -101,8 +101,8 @@ public class TPTiming : MonoBehaviour
 						VectorZ = 0.5f;
 						speedMultiplier = (3.5f)*localTimeScaled*reboundMultiplier;	
 						StartCoroutine(HitBall());
-						scoreCurrent += 6;
-						StartCoroutine(ShotResult.ShowResultDelay(6,0.5f));	
+						Timing.scoreCurrent += 6;
+						StartCoroutine(TPShotResult.ShowResultDelay(6,0.5f));	
 						Bowler.AddAgression(3);
 						sixHitLikely = true;
 					}
@@ -116,8 +116,8 @@ public class TPTiming : MonoBehaviour
 						
 						speedMultiplier = (2.5f)*localTimeScaled*reboundMultiplier;
 						StartCoroutine(HitBall());
-						scoreCurrent += 4;
-						StartCoroutine(ShotResult.ShowResultDelay(4,0.5f));	
+						Timing.scoreCurrent += 4;
+						StartCoroutine(TPShotResult.ShowResultDelay(4,0.5f));	
 						Bowler.AddAgression(2);
 					}
 					
@@ -139,9 +139,9 @@ public class TPTiming : MonoBehaviour
 						VectorZ = 0;
 						speedMultiplier = 2;
 						StartCoroutine(HitBall());
-						StartCoroutine(ShotResult.ShowResultDelay(10,1));
+						StartCoroutine(TPShotResult.ShowResultDelay(10,1));
 						Mistakes.AddOutMistakes();
-						outMethod = "caught";
+						Timing.outMethod = "caught";
 					}
 				}
 			}
@@ -162,8 +162,8 @@ public class TPTiming : MonoBehaviour
 						VectorZ = -1.5f;
 						speedMultiplier =(1.25f)*reboundMultiplier;
 						StartCoroutine(HitBall());
-						scoreCurrent += 2;
-						StartCoroutine(ShotResult.ShowResultDelay(2,0.5f));
+						Timing.scoreCurrent += 2;
+						StartCoroutine(TPShotResult.ShowResultDelay(2,0.5f));
 						Bowler.AddAgression(2);
 					}
 					
@@ -174,8 +174,8 @@ public class TPTiming : MonoBehaviour
 						VectorZ = -1.5f;
 						speedMultiplier = (1f)*reboundMultiplier;
 						StartCoroutine(HitBall());
-						scoreCurrent += 1;
-						StartCoroutine(ShotResult.ShowResultDelay(1,0.5f));
+						Timing.scoreCurrent += 1;
+						StartCoroutine(TPShotResult.ShowResultDelay(1,0.5f));
 						Bowler.AddAgression(1);
 					}
 					
@@ -191,10 +191,10 @@ public class TPTiming : MonoBehaviour
 							VectorZ = 0f;
 							speedMultiplier = 2f*reboundMultiplier;
 							StartCoroutine(HitBall());
-							StartCoroutine(ShotResult.ShowResultDelay(10,1));
+							StartCoroutine(TPShotResult.ShowResultDelay(10,1));
 							Bowler.AddAgression(1);
 							Mistakes.AddOutMistakes();
-							outMethod = "caught behind";
+							Timing.outMethod = "caught behind";
 						}
 					}					
 				}
@@ -212,8 +212,8 @@ public class TPTiming : MonoBehaviour
 					VectorZ = -0.5f;
 					speedMultiplier = (1.5f)*localTimeScaled*reboundMultiplier;
 					StartCoroutine(HitBall());
-					scoreCurrent += 6;
-					StartCoroutine(ShotResult.ShowResultDelay(6,0.5f));	
+					Timing.scoreCurrent += 6;
+					StartCoroutine(TPShotResult.ShowResultDelay(6,0.5f));	
 					Bowler.AddAgression(3);
 				}
 			}
@@ -371,9 +371,9 @@ public class TPTiming : MonoBehaviour
 					VectorZ = 0f;
 					// The edge uses a fixed speed, not scaled by ball speed.
 					speedMultiplier = 1f;
-					StartCoroutine(ShotResult.ShowResultDelay(10,0.5f));
+					StartCoroutine(TPShotResult.ShowResultDelay(10,0.5f));
 					Mistakes.AddOutMistakes();
-					outMethod = "caught behind";
+					Timing.outMethod = "caught behind";
 					}
 					else
 					{

@@ -30,6 +30,7 @@ static class Play
 	/// <summary>Waits so that the swipe that follows registers x / speed seconds after the release.</summary>
 	public static void SwipeAt(float x, float speed, float dx, float dy)
 	{
+		Assert.True(speed > 0, "the ball has no speed");
 		Engine.Wait(x / speed - 2 * Engine.Step);
 		Swipe(dx, dy);
 	}
