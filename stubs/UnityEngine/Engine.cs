@@ -31,6 +31,9 @@ namespace UnityEngine
 		static readonly List<Object> doomed = new List<Object>();
 		static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		/// <summary>Placeholders made for script fields, with how many fields and lookups hold each.</summary>
+		static readonly Dictionary<GameObject, int> holds = new Dictionary<GameObject, int>();
+		static readonly List<Filled> fills = new List<Filled>();
 		static double now, fixedNow;
 		static int frameCount, cells;
 
@@ -170,6 +173,8 @@ namespace UnityEngine
 			coroutines.Clear();
 			prefabs.Clear();
 			doomed.Clear();
+			holds.Clear();
+			fills.Clear();
 			pendingLevel = null;
 			cells = 0;
 		}
@@ -190,7 +195,9 @@ namespace UnityEngine
 		/// </summary>
 		internal static GameObject Named(string key, bool byTag)
 		{
-			return Matching(key, o => byTag ? o.tag : o.name).FirstOrDefault() ?? new GameObject(key) { tag = key };
+			GameObject found = Matching(key, o => byTag ? o.tag : o.name).FirstOrDefault() ?? new GameObject(key) { tag = key };
+			if (holds.ContainsKey(found)) holds[found]++;
+			return found;
 		}
 
 		static IEnumerable<GameObject> Matching(string key, Func<GameObject, string> by)
@@ -219,9 +226,37 @@ namespace UnityEngine
 				GameObject prefab;
 				if (t == typeof(Material)) f.SetValue(script, new Material(f.Name));
 				else if (prefabs.TryGetValue(f.Name, out prefab)) f.SetValue(script, t == typeof(GameObject) ? prefab : (object)prefab.Find(t));
-				else if (t == typeof(GameObject)) f.SetValue(script, Named(f.Name, true));
-				else if (typeof(Component).IsAssignableFrom(t)) f.SetValue(script, Named(f.Name, true).GetComponent(t));
+				else if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))
+				{
+					GameObject go = Matching(f.Name, o => o.tag).FirstOrDefault();
+					if (go == null) holds[go = new GameObject(f.Name) { tag = f.Name }] = 0;
+					if (holds.ContainsKey(go)) holds[go]++;
+					object value = t == typeof(GameObject) ? go : (object)go.GetComponent(t);
+					f.SetValue(script, value);
+					fills.Add(new Filled { script = script, field = f, value = value, placeholder = go });
+				}
 			}
+		}
+
+		/// <summary>
+		/// A placeholder made for a field that the script's Start then points elsewhere, and that no
+		/// other field or lookup holds, is not part of the scene: it goes.
+		/// </summary>
+		static void Release(MonoBehaviour script)
+		{
+			foreach (Filled f in fills.Where(x => x.script == script).ToArray())
+			{
+				fills.Remove(f);
+				if (!Equals(f.field.GetValue(script), f.value) && holds.ContainsKey(f.placeholder) && --holds[f.placeholder] == 0) Remove(f.placeholder);
+			}
+		}
+
+		class Filled
+		{
+			public MonoBehaviour script;
+			public FieldInfo field;
+			public object value;
+			public GameObject placeholder;
 		}
 
 		internal static Object Clone(Object original, Vector3 position, Quaternion rotation)
@@ -274,6 +309,7 @@ namespace UnityEngine
 					s.started = true;
 					IEnumerator routine = Call(s, "Start") as IEnumerator;
 					if (routine != null) StartCoroutine(s, routine);
+					Release(s);
 				}
 			foreach (MonoBehaviour s in scripts.ToArray())
 				if (Live(s) && s.started) Call(s, message);
