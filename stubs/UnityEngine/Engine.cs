@@ -110,7 +110,7 @@ namespace UnityEngine
 				GUIElement e = Matching(target, o => o.name).Concat(Matching(target, o => o.tag))
 					.Select(o => (GUIElement)o.Find(typeof(GUIElement))).FirstOrDefault(x => x != null);
 				if (e == null) return false;
-				at = new Vector2(e.cell % 64 * 20 + 10, e.cell / 64 * 10 + 5);
+				at = CellCentre(e.cell);
 			}
 			Feed(new Touch { position = at, phase = TouchPhase.Began });
 			Feed(new Touch { position = at, phase = TouchPhase.Ended, deltaTime = Step });
@@ -187,6 +187,8 @@ namespace UnityEngine
 			if (p.x < 0 || p.x >= 1280 || p.y < 0 || p.y >= 600) return -1;
 			return (int)(p.y / 10) * 64 + (int)(p.x / 20);
 		}
+
+		static Vector2 CellCentre(int cell) { return new Vector2(cell % 64 * 20 + 10, cell / 64 * 10 + 5); }
 
 		/// <summary>
 		/// The live object with that tag (or name), else one whose tag (or name) differs only in case
