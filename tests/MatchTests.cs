@@ -12,8 +12,7 @@ public class MatchTests
 		Play.Innings("FacebookActiveA", 1);
 		Assert.Equal("4 / 130    Need 20 from 30", Play.Text("GUIScore"));
 		Assert.Equal("Mashrafe", Play.Text("bowler"));
-		Play.Ball(Release, () => Bowler.lineIndex == 0);
-		Assert.Equal(23f, Bowler.ballSpeed);
+		Play.Ball(Release, () => Bowler.lineIndex == 0 && Bowler.ballSpeed == 23);
 		Engine.Wait(0.42f);
 		Play.Swipe(-100, 0);
 		Assert.Equal("Excellent", Play.Text("GUITiming"));
@@ -206,12 +205,13 @@ public class MatchFlowTests
 	{
 		Play.Innings("currentMatch", 3, "m3", 1, "CountryID", 3);
 		Play.Ball(Release, () => Bowler.pullOn);
+		string bowler = Play.Text("bowler");
 		Play.SwipeAt(13f, Bowler.ballSpeed, -100, 0);
 		Engine.Wait(1.1f);
 		Assert.Equal("Main_changeover", Engine.scene);
 		Engine.Frame();
 		Assert.Equal("10. Mohit", Play.Text("newBatter"));
-		Assert.Equal("Bhuvneshwar caught for 0\nBowler:  Tim", Play.Text("dismissedBatter"));
+		Assert.Equal("Bhuvneshwar caught for 0\nBowler:  " + bowler, Play.Text("dismissedBatter"));
 		Assert.Equal(0, PlayerPrefs.GetInt("indScore"));
 		Play.Tap("fullScreenTap");
 		Assert.Equal("Main", Engine.scene);

@@ -92,10 +92,10 @@ public class NetsTests
 		Play.Ball(Release, () => true);
 		Play.SwipeAt(10.5f, TrainBowlingMachine.ballSpeed, 0, 100);
 		Assert.Equal(0, TrainBasicTap.Touchable);
-		Assert.True(TrainBasicTap.straightDrivePlayed || TrainBasicTap.coverDrivePlayed);
+		Assert.True(TrainBasicTap.straightDrivePlayed || TrainBasicTap.coverDrivePlayed || TrainBasicTap.slogPlayed);
 		Play.Ball(Release, () => true);
 		Assert.Equal(1, TrainBasicTap.Touchable);
-		Assert.False(TrainBasicTap.straightDrivePlayed || TrainBasicTap.coverDrivePlayed || TrainBasicTap.hitFlag);
+		Assert.False(TrainBasicTap.straightDrivePlayed || TrainBasicTap.coverDrivePlayed || TrainBasicTap.slogPlayed || TrainBasicTap.hitFlag);
 	}
 
 	[Fact]

@@ -17,13 +17,14 @@ static class Play
 		Engine.Frame();
 	}
 
-	/// <summary>The same before the scene's Start, so that a test can set statics first.</summary>
+	/// <summary>The same before the scene's Start, so that a test can set statics first; every run draws the same numbers.</summary>
 	public static void Load(string scene, params object[] prefs)
 	{
 		Engine.BuildScene = Scenes.Build;
 		printed = new List<string>();
 		Engine.Print = printed.Add;
 		Engine.NewGame(scene);
+		Random.seed = 0;
 		for (int i = 0; i < prefs.Length; i += 2) PlayerPrefs.SetInt((string)prefs[i], (int)prefs[i + 1]);
 	}
 
