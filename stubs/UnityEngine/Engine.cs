@@ -193,11 +193,16 @@ namespace UnityEngine
 		/// <summary>
 		/// The live object with that tag (or name), else one whose tag (or name) differs only in case
 		/// (a script field and a tag that name the same placeholder), else a new blank one with that
-		/// tag and name.
+		/// tag and name; one made for a script field is counted as a placeholder (see Release).
 		/// </summary>
-		internal static GameObject Named(string key, bool byTag)
+		internal static GameObject Named(string key, bool byTag, bool forField = false)
 		{
-			GameObject found = Matching(key, o => byTag ? o.tag : o.name).FirstOrDefault() ?? new GameObject(key) { tag = key };
+			GameObject found = Matching(key, o => byTag ? o.tag : o.name).FirstOrDefault();
+			if (found == null)
+			{
+				found = new GameObject(key) { tag = key };
+				if (forField) holds[found] = 0;
+			}
 			if (holds.ContainsKey(found)) holds[found]++;
 			return found;
 		}
@@ -230,9 +235,7 @@ namespace UnityEngine
 				else if (prefabs.TryGetValue(f.Name, out prefab)) f.SetValue(script, t == typeof(GameObject) ? prefab : (object)prefab.Find(t));
 				else if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))
 				{
-					GameObject go = Matching(f.Name, o => o.tag).FirstOrDefault();
-					if (go == null) holds[go = new GameObject(f.Name) { tag = f.Name }] = 0;
-					if (holds.ContainsKey(go)) holds[go]++;
+					GameObject go = Named(f.Name, true, true);
 					object value = t == typeof(GameObject) ? go : (object)go.GetComponent(t);
 					f.SetValue(script, value);
 					fills.Add(new Filled { script = script, field = f, value = value, placeholder = go });

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): objects, components and the engine services the
 // scripts call, written for this project from its callers. Scenes are not written: what a scene
-// lacks is a blank placeholder (see GameObject.Tagged and Engine.Fill).
+// lacks is a blank placeholder (see Engine.Named and Engine.Fill).
 using System;
 using System.Collections;
 using System.Collections.Generic;
