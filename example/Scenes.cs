@@ -2,6 +2,7 @@
 // host builds each scene from the scripts it holds, in Start order, and its prefabs.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public static class Scenes
@@ -22,8 +23,8 @@ public static class Scenes
 			typeof(Sounds), typeof(Mistakes), typeof(Missions), typeof(Fireworks), typeof(ReadyScreen) } },
 		{ "Main_changeover", new[] { typeof(OutChangeOver) } },
 		{ "Out", new[] { typeof(Out) } },
-		{ "TutorialA", new[] { typeof(TutorialA) } },
-		{ "Training", new Type[0] },
+		{ "TutorialA", new[] { typeof(TutorialA) }.Concat(Nets).ToArray() },
+		{ "Training", Nets },
 		{ "MainTwoPlayer", new[] { typeof(TPShotResult), typeof(TPGameControl), typeof(TPInitialise), typeof(TPBasicTap), typeof(Bowler),
 			typeof(Sounds), typeof(Mistakes), typeof(Fireworks) } },
 		{ "Main_changeoverTwoPlayer", new[] { typeof(OutChangeOver) } },
@@ -45,11 +46,6 @@ public static class Scenes
 		Type[] list;
 		if (balls.TryGetValue(name, out list)) Engine.Prefab("ball", list);
 		if (!scripts.TryGetValue(name, out list)) Engine.Print("no scene named " + name);
-		else
-		{
-			List<Type> all = new List<Type>(list);
-			if (name == "TutorialA" || name == "Training") all.AddRange(Nets);
-			foreach (Type t in all) new GameObject(t.Name).AddComponent(t);
-		}
+		else foreach (Type t in list) new GameObject(t.Name).AddComponent(t);
 	}
 }
