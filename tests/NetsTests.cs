@@ -5,10 +5,9 @@ public class NetsTests
 {
 	static float Release() { return TrainGameControl.releaseTime; }
 
-	/// <summary>Waits so that a tap that follows ends x / speed seconds after the release.</summary>
 	static void TapAt(float x)
 	{
-		Engine.Wait(x / TrainBowlingMachine.ballSpeed - 2 * Engine.Step);
+		Play.WaitFor(x, TrainBowlingMachine.ballSpeed);
 		Assert.True(Engine.Tap(null));
 	}
 

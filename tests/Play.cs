@@ -28,11 +28,16 @@ static class Play
 		for (int i = 0; i < prefs.Length; i += 2) PlayerPrefs.SetInt((string)prefs[i], (int)prefs[i + 1]);
 	}
 
-	/// <summary>Waits so that the swipe that follows registers x / speed seconds after the release.</summary>
-	public static void SwipeAt(float x, float speed, float dx, float dy)
+	/// <summary>Waits so that a tap or swipe that follows registers (on its second frame) x / speed seconds after the release.</summary>
+	public static void WaitFor(float x, float speed)
 	{
 		Assert.True(speed > 0, "the ball has no speed");
 		Engine.Wait(x / speed - 2 * Engine.Step);
+	}
+
+	public static void SwipeAt(float x, float speed, float dx, float dy)
+	{
+		WaitFor(x, speed);
 		Swipe(dx, dy);
 	}
 
