@@ -22,7 +22,9 @@ public class TutorialA : MonoBehaviour
 		}
 		else
 		{
+			// Each lesson counts its own good shots.
 			TutorialMode = true;
+			TrainTiming.goodTutorialShots = 0;
 		}
 	}
 }

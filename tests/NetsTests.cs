@@ -33,7 +33,15 @@ public class NetsTests
 		Play.SwipeAt(10.5f, TrainBowlingMachine.ballSpeed, 0, 100);
 		Engine.Wait(1.1f);
 		Assert.Equal(1, TutorialA.TutLevel);
-		for (int lesson = 1; lesson <= 5; lesson++)
+		// Lesson 1 passes on a leave; lesson 2 still takes two drives of its own.
+		for (int shot = 0; shot < 3; shot++)
+		{
+			Play.Ball(Release, () => true);
+			Play.SwipeAt(10.5f, TrainBowlingMachine.ballSpeed, 0, shot == 0 ? -100 : 100);
+			Engine.Wait(1.1f);
+			Assert.Equal(shot == 2 ? 3 : 2, TutorialA.TutLevel);
+		}
+		for (int lesson = 3; lesson <= 5; lesson++)
 		{
 			Play.Tap("GUISkip");
 			Engine.Wait(1.1f);
@@ -56,13 +64,15 @@ public class NetsTests
 	{
 		Play.Load("TutorialA");
 		TutorialA.TutLevel = lesson;
-		TrainTiming.goodTutorialShots = 2;
 		Engine.Frame();
-		Play.Ball(Release, () => true);
-		Assert.Equal(line, TrainBowlingMachine.lineIndex);
-		Assert.Equal(length, TrainBowlingMachine.lengthIndex);
-		Play.SwipeAt(x, TrainBowlingMachine.ballSpeed, dx, dy);
-		Engine.Wait(1.1f);
+		for (int shot = lesson % 2; shot < 2; shot++)
+		{
+			Play.Ball(Release, () => true);
+			Assert.Equal(line, TrainBowlingMachine.lineIndex);
+			Assert.Equal(length, TrainBowlingMachine.lengthIndex);
+			Play.SwipeAt(x, TrainBowlingMachine.ballSpeed, dx, dy);
+			Engine.Wait(1.1f);
+		}
 		Assert.Equal(lesson + 1, TutorialA.TutLevel);
 	}
 
