@@ -349,6 +349,8 @@ public class WorldTour : MonoBehaviour
 					matchCount++;				
 					MissionCompleteCheck.unlocked = 1;
 					MatchComplete.writeComplete();	
+					ClearAllImages();
+					CheckValues();
 					ExecuteLocks();
 					
 					// Setting skipUsed to 1 makes the skip one-time. The test in the first block

@@ -238,6 +238,11 @@ public class MenuTests
 		Assert.Equal(1, PlayerPrefs.GetInt("skipUsed"));
 		Assert.False(Play.Shown("missionSkipButton"));
 		Assert.False(Play.Shown("lockBGA"));
+		Engine.Frame();
+		Assert.Equal("Bangladesh have \nscored 144. You have \nlost 6/120 in 16 overs", Play.Text("situation"));
+		Play.Tap("playButton");
+		Engine.Frame();
+		Assert.Equal("6 / 120    Need 25 from 24", Play.Text("GUIScore"));
 	}
 
 	[Fact]
