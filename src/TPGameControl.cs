@@ -530,11 +530,13 @@ public class TPGameControl : MonoBehaviour {
 		
 		}
 		
+		
 		// The shared bowler scripts (BowlerSpeeds, BowlerLength, BowlerNames, Bowler) read the
 		// active bowler from GameControl
 		GameControl.bowlerActiveA = bowlerActiveA;
 		GameControl.bowlerActiveB = bowlerActiveB;
 		GameControl.bowlerActiveC = bowlerActiveC;
 		GameControl.bowlerActiveD = bowlerActiveD;
+				
 	}
 }

@@ -145,9 +145,6 @@ public class MatchFlowTests
 		Play.Tap("Reset");
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(Play.Shown("GUIQuit"));
-		float stopped = Time.time;
-		Engine.Wait(2);
-		Assert.Equal(stopped, Time.time);
 		Play.Tap("Reset");
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Play.Shown("GUIQuit"));

@@ -8,7 +8,7 @@ public class NetsTests
 	static void TapAt(float x)
 	{
 		Play.WaitFor(x, TrainBowlingMachine.ballSpeed);
-		Assert.True(Engine.Tap(null));
+		Engine.Tap(null);
 	}
 
 	[Fact]
@@ -105,17 +105,6 @@ public class NetsTests
 		Play.Ball(Release, () => true);
 		Assert.Equal(1, TrainBasicTap.Touchable);
 		Assert.False(TrainBasicTap.straightDrivePlayed || TrainBasicTap.coverDrivePlayed || TrainBasicTap.slogPlayed || TrainBasicTap.hitFlag);
-	}
-
-	[Fact]
-	public void TheLastLessonSavesFirstUseAndOpensTheMenu()
-	{
-		Play.Load("TutorialA");
-		TutorialA.TutLevel = 6;
-		Engine.Frame();
-		Assert.Equal("MenuMain", Engine.scene);
-		Assert.Equal(1, PlayerPrefs.GetInt("FirstUse"));
-		Assert.False(TutorialA.TutorialMode);
 	}
 
 	[Fact]

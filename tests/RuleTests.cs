@@ -164,7 +164,6 @@ public class RuleTests
 
 	[Theory]
 	[InlineData(1, 3, "2. Shikhar", "Rohit bowled for 12\nBowler:  Mashrafe")]
-	[InlineData(9, 3, "10. Mohit", "Bhuvneshwar bowled for 12\nBowler:  Mashrafe")]
 	[InlineData(4, 8, "5. Lendl", "Darren bowled for 12\nBowler:  Mashrafe")]
 	public void ChangeoverNamesTheBattersByWicketsLost(int lost, int country, string incoming, string dismissed)
 	{

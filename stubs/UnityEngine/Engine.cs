@@ -269,7 +269,6 @@ namespace UnityEngine
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			GameObject copy = new GameObject(source.name + "(Clone)") { tag = source.tag, active = source.active };
 			copy.transform.position = position;
-			copy.transform.rotation = rotation;
 			copy.transform.localScale = source.transform.localScale;
 			foreach (Component c in source.components.Skip(1)) copy.components.Add(c.CopyFor(copy));
 			foreach (Component c in copy.components.Skip(1).ToArray()) Added(c);
@@ -343,8 +342,8 @@ namespace UnityEngine
 						}
 						else
 						{
-							Send(go, "OnCollisionEnter", new Collision { gameObject = other, collider = theirs });
-							Send(other, "OnCollisionEnter", new Collision { gameObject = go, collider = mine });
+							Send(go, "OnCollisionEnter", new Collision { gameObject = other });
+							Send(other, "OnCollisionEnter", new Collision { gameObject = go });
 						}
 					}
 				}

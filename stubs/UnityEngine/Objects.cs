@@ -94,19 +94,13 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		internal bool started;
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		/// <summary>Whether the component's object is active.</summary>
 		public bool active { get { return gameObject.active; } set { gameObject.active = value; } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		public Animation animation { get { return gameObject.animation; } }
 		public AudioSource audio { get { return gameObject.audio; } }
-		public GUIText guiText { get { return gameObject.guiText; } }
-		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
-		public Renderer renderer { get { return gameObject.renderer; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
-		public Camera camera { get { return gameObject.camera; } }
 
 		internal virtual Component CopyFor(GameObject owner)
 		{
@@ -120,7 +114,6 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		public Vector3 position;
-		public Quaternion rotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
 	}
 
@@ -231,10 +224,10 @@ namespace UnityEngine
 		public Vector3 velocity;
 		internal HashSet<Collider> touching = new HashSet<Collider>();
 
+		/// <summary>The scripts give only impulses: the velocity changes by the force.</summary>
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
-			if (mode == ForceMode.Impulse || mode == ForceMode.VelocityChange) velocity = velocity + force;
-			else velocity = velocity + force * Engine.Step;
+			velocity = velocity + force;
 		}
 
 		internal override Component CopyFor(GameObject owner)
@@ -254,7 +247,6 @@ namespace UnityEngine
 	public class Collision
 	{
 		public GameObject gameObject;
-		public Collider collider;
 	}
 
 	public static class Resources

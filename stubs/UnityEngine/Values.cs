@@ -13,7 +13,6 @@ namespace UnityEngine
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-		public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ")"; }
 	}
 
 	public struct Vector3
@@ -26,14 +25,13 @@ namespace UnityEngine
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
-		public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ")"; }
 	}
 
+	/// <summary>Nothing is drawn here, so a rotation holds no angles.</summary>
 	public struct Quaternion
 	{
-		public Vector3 eulerAngles;
 		public static Quaternion identity { get { return new Quaternion(); } }
-		public static Quaternion Euler(Vector3 euler) { return new Quaternion { eulerAngles = euler }; }
+		public static Quaternion Euler(Vector3 euler) { return identity; }
 	}
 
 	public static class Mathf
@@ -71,15 +69,14 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		/// <summary>Where log lines go; nowhere unless the host sets it.</summary>
-		public static System.IO.TextWriter output;
-		public static void Log(object message) { if (output != null) output.WriteLine(message); }
+		/// <summary>Log lines go nowhere here.</summary>
+		public static void Log(object message) { }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-	public enum KeyCode { None, Escape }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
+	public enum WrapMode { Loop }
+	public enum ForceMode { Impulse }
+	public enum KeyCode { Escape }
 
 	public struct Touch
 	{
