@@ -1,11 +1,13 @@
 // Starts the game at scene "Loading" as the engine would, then reads one command a line:
 //   wait S | tap NAME | tap | swipe up|down|left|right | key escape | show
+// With a file named (dotnet run -- FILE), the saved values are read from it at the start and
+// written to it when the input ends or the game quits.
 using System;
 using System.Globalization;
 using UnityEngine;
 
 Engine.BuildScene = Scenes.Build;
-Engine.NewGame("Loading");
+Engine.NewGame("Loading", args.Length > 0 ? args[0] : null);
 string line;
 while (!Engine.quit && (line = Console.ReadLine()) != null)
 {
@@ -41,3 +43,4 @@ while (!Engine.quit && (line = Console.ReadLine()) != null)
 	}
 }
 if (Engine.quit) Console.WriteLine("game quit");
+Engine.Keep();

@@ -15,16 +15,29 @@ public class MenuTests
 		Assert.Equal(1, PlayerPrefs.GetInt("Difficulty"));
 	}
 
-	[Theory]
-	[InlineData(false, 2)]
-	[InlineData(true, 1)]
-	public void SplashSendsAReturningPlayerToTheMenuKeepingHisDifficulty(bool difficultySaved, int expected)
+	[Fact]
+	public void J1_AReturningPlayerStartsOnTheMainMenuOnRealByDefault()
 	{
-		Play.Start("Loading", "FirstUse", 1);
-		if (difficultySaved) PlayerPrefs.SetInt("Difficulty", 1);
+		string file = System.IO.Path.GetTempFileName();
+		Engine.BuildScene = Scenes.Build;
+		Engine.NewGame("TutorialA", file);
+		TutorialA.TutLevel = 6;
+		Engine.Frame();
+		Engine.Keep();
+		Engine.NewGame("Loading", file);
 		Engine.Wait(6.1f);
 		Assert.Equal("MenuMain", Engine.scene);
-		Assert.Equal(expected, PlayerPrefs.GetInt("Difficulty"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Difficulty"));
+		System.IO.File.Delete(file);
+	}
+
+	[Fact]
+	public void SplashKeepsAReturningPlayersDifficulty()
+	{
+		Play.Start("Loading", "FirstUse", 1, "Difficulty", 1);
+		Engine.Wait(6.1f);
+		Assert.Equal("MenuMain", Engine.scene);
+		Assert.Equal(1, PlayerPrefs.GetInt("Difficulty"));
 	}
 
 	[Fact]

@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 
@@ -35,13 +36,24 @@ namespace UnityEngine
 		static readonly Dictionary<GameObject, int> holds = new Dictionary<GameObject, int>();
 		static readonly List<Filled> fills = new List<Filled>();
 		static double now, fixedNow;
+		static string keptIn;
 		static int frameCount, cells;
 
-		/// <summary>Starts the game afresh: saved values, time and the scripts' statics are cleared, then the scene loads.</summary>
-		public static void NewGame(string firstScene)
+		/// <summary>
+		/// Starts the game afresh: time and the scripts' statics are cleared, the saved values are
+		/// read from prefsFile where one is named and exists (else none), then the scene loads.
+		/// </summary>
+		public static void NewGame(string firstScene, string prefsFile = null)
 		{
 			Unload();
 			PlayerPrefs.values.Clear();
+			keptIn = prefsFile;
+			if (File.Exists(keptIn))
+				foreach (string line in File.ReadAllLines(keptIn))
+				{
+					string[] pair = line.Split(' ');
+					PlayerPrefs.values[pair[0]] = int.Parse(pair[1]);
+				}
 			errors.Clear();
 			now = fixedNow = 0;
 			Time.time = Time.deltaTime = 0;
@@ -53,6 +65,12 @@ namespace UnityEngine
 						foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 							if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
 			Load(firstScene);
+		}
+
+		/// <summary>Writes the saved values to the file NewGame named, a key and its value a line, as the device keeps them between starts.</summary>
+		public static void Keep()
+		{
+			if (keptIn != null) File.WriteAllLines(keptIn, PlayerPrefs.values.Select(p => p.Key + " " + p.Value));
 		}
 
 		/// <summary>A template object outside the scene; a script field of that name gets it.</summary>

@@ -52,7 +52,7 @@ namespace UnityEngine
 		public static float Range(float min, float max) { return min + (float)source.NextDouble() * (max - min); }
 	}
 
-	/// <summary>Saved values, kept for the life of the game.</summary>
+	/// <summary>Saved values, kept for the life of the game and, where the host names a file, from one start to the next (Engine.NewGame, Engine.Keep).</summary>
 	public static class PlayerPrefs
 	{
 		internal static readonly Dictionary<string, int> values = new Dictionary<string, int>();
