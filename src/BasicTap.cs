@@ -78,13 +78,13 @@ public class BasicTap : MonoBehaviour {
 	
 	void FingerGestures_OnTap(Vector2 fingerPos, int tapCount)
 	{
-		// Taps only count in tap/swipe mode, and only once the bowler's "Bowl" animation has run
-		// at least 3 seconds.
-		if(GameControl.ready == true && GameControl.bowler["Bowl"].time >= 3 && MenuMenu.controlTypeInt == 0)
+		// Taps only count in tap/swipe mode, once the bowler's "Bowl" animation has run at least 3
+		// seconds, and while no shot has been played this delivery.
+		if(GameControl.ready == true && Touchable == 1 && GameControl.bowler["Bowl"].time >= 3 && MenuMenu.controlTypeInt == 0)
 		{
 			Tapped();
-			// Touchable set to 0 locks out further shots; nothing in this class sets it back to 1
-			// after Start.
+			// Touchable set to 0 locks out further shots until GameControl.NextDelivery sets it back
+			// to 1.
 			Touchable = 0;
 			tapTime = Time.time;
 			hitFlag = true;
@@ -175,7 +175,7 @@ public class BasicTap : MonoBehaviour {
 				}
 			}
 			///////////////////Wii/////////////////////////////////////////////////
-			if(MenuMenu.controlTypeInt == 1 && Touchable == 1 && GameControl.bowler["Bowl"].time >= 3)
+			if(MenuMenu.controlTypeInt == 1 && Touchable == 1 && paused == false && GameControl.bowler["Bowl"].time >= 3)
 			{	
 				if(controlUp.HitTest(touch.position) && touch.phase == TouchPhase.Began) //up
 				{

@@ -67,9 +67,8 @@ public class ReadyScreen : MonoBehaviour {
 		} else if (PlayerPrefs.GetInt ("isODI") == 1) {
 			runRateRequiredValue = ((float)Initialise.target - (float)Timing.scoreCurrent) / (float)(50 - Initialise.countOvers);			
 		}
-		// Before the first over is finished the current rate would divide by zero, so it shows 0;
-		// this holds only while the match total is still 1.
-		if(Initialise.countOvers == 0 && GameControl.countTotal == 1) {
+		// Before the first over is finished the current rate would divide by zero, so it shows 0.
+		if(Initialise.countOvers == 0) {
 			runRateValue = 0.0f;
 		}
 		else {

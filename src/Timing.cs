@@ -240,9 +240,9 @@ public class Timing : MonoBehaviour {
 				if(timing == 3 || timing == 5)
 				{
 					GameControl.holdTime=7;
-					// Random.Range with ints excludes the top, so sign is only -1 or 0 and signA
-					// is always 1.
-					sign = Random.Range(-1,1);
+					// Random.Range with ints excludes the top, so sign is -1, 0 or 1: the ball
+					// lifts in two draws of three and dips in one.
+					sign = Random.Range(-1,2);
 					if(sign == -1 || sign ==0)
 					{
 						signA = 1;
@@ -317,11 +317,8 @@ public class Timing : MonoBehaviour {
 					VectorY = 0.1f;
 					VectorZ = 0.5f;
 					speedMultiplier = 2.0f*reboundMultiplier;
-					
+					StartCoroutine(HitBall());
 				}
-				// This runs after every slog branch, so a slog is pushed once more on top of the
-				// push from its timing branch, and is pushed even when no branch matched.
-				StartCoroutine(HitBall());
 			}
 			if(BasicTap.coverDrivePlayed==true&&Bowler.coverDriveOn==true)
 			{
@@ -434,7 +431,7 @@ public class Timing : MonoBehaviour {
 				delay = 0.30f;
 			}
 			defendTiming = 2;
-			timing = 1;
+			timing = 2;
 
 			
 		}
@@ -451,7 +448,7 @@ public class Timing : MonoBehaviour {
 				delay = 0.25f;
 			}
 			defendTiming = 3;
-			timing = 1;
+			timing = 3;
 			
 		}
 		if (tempDelta >= 0.50*maximum && tempDelta <= 0.55*maximum)
@@ -513,11 +510,12 @@ public class Timing : MonoBehaviour {
 			timing = 7;
 			defendTiming = 7;
 		}
-		// Past 0.8*maximum the label is left as it was, and timing drops back to 0, the same as
+		// Past 0.8*maximum the label stays "Very Late", and timing drops back to 0, the same as
 		// very early.
 		if(tempDelta >= 0.8*maximum)
 		{
 			multiplier =  0.0f;
+			GUITiming.text = "Very Late";
 			delay = 0.0f;
 			timing = 0;
 			defendTiming = 0;

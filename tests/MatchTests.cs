@@ -17,6 +17,8 @@ public class MatchTests
 		Play.Swipe(-100, 0);
 		Assert.Equal("Excellent", Play.Text("GUITiming"));
 		Assert.True(BasicTap.sweepPlayed);
+		Engine.Tap(null);
+		Assert.False(BasicTap.defendPlayed);
 		Engine.Wait(1);
 		Assert.EndsWith("kph", Play.Text("GUISpeed"));
 		Assert.True(GameObject.FindWithTag("GUISix").guiTexture.enabled);
@@ -40,6 +42,7 @@ public class MatchRuleTests
 
 	[Theory]
 	[InlineData(-100, 2, 0, 10.5f, 0, 6, null)]
+	[InlineData(-100, 2, 0, 9.5f, 0, 4, null)]
 	[InlineData(-100, 2, 0, 11.5f, 0, 4, null)]
 	[InlineData(-100, 2, 0, 13f, 0, 0, "caught")]
 	[InlineData(100, 2, 1, 10.5f, 0, 2, null)]
@@ -56,6 +59,30 @@ public class MatchRuleTests
 		Assert.Equal(100 + runs, Timing.scoreCurrent);
 		Assert.Equal(out_ == null ? "Main" : "Main_changeover", Engine.scene);
 		if (out_ != null) Assert.Equal(out_, Timing.outMethod);
+	}
+
+	[Fact]
+	public void ASlogIsStruckOnceAndOnlyWhenTimed()
+	{
+		Nets();
+		foreach (float x in new[] { 10.5f, 15f })
+		{
+			Play.Ball(Release, () => Bowler.lengthIndex == 1 && Bowler.lineIndex == 0);
+			Rigidbody ball = GameObject.Find("ball(Clone)").rigidbody;
+			float before = ball.velocity.z;
+			Play.SwipeAt(x, Bowler.ballSpeed, 0, 100);
+			Engine.Wait(0.5f);
+			Assert.True(BasicTap.slogPlayed);
+			Assert.Equal(x < 11 ? 27.5f * Bowler.ballSpeed / 23 : 0, ball.velocity.z - before, 3);
+		}
+	}
+
+	[Fact]
+	public void TheRunRateIsZeroUntilTheFirstOverIsDone()
+	{
+		Nets("countOversInit", 0);
+		Play.Ball(Release, () => GameControl.countTotal == 2);
+		Assert.Equal("0", Play.Text("runRate"));
 	}
 
 	[Theory]

@@ -5,13 +5,13 @@ public class RuleTests
 {
 	[Theory]
 	[InlineData(7f, 0, 0, "Very Early", 0f)]
-	[InlineData(8.5f, 1, 2, "Early", 0.5f)]
-	[InlineData(9.5f, 1, 3, "Early Good", 0.75f)]
+	[InlineData(8.5f, 2, 2, "Early", 0.5f)]
+	[InlineData(9.5f, 3, 3, "Early Good", 0.75f)]
 	[InlineData(10.5f, 4, 4, "Excellent", 1f)]
 	[InlineData(11.5f, 5, 5, "Good Late", 0.75f)]
 	[InlineData(13f, 6, 6, "Late", 0.5f)]
 	[InlineData(15f, 7, 7, "Very Late", 0f)]
-	[InlineData(17f, 0, 0, "before", 0f)]
+	[InlineData(17f, 0, 0, "Very Late", 0f)]
 	public void GetTimingGradesTheTapAgainstTheBallSpeed(float x, int timing, int defendTiming, string label, float multiplier)
 	{
 		Play.Start("Loading");
