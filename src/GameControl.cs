@@ -205,9 +205,6 @@ public class GameControl : MonoBehaviour
         //Play camera start animation
         cameraRst.animation.Play("camera_start");
 
-        //Initially find new bowler
-        FindNewBowler();
-
         //Play batter animations
         batter.animation.Play("IdleFirst");
 
@@ -255,6 +252,9 @@ public class GameControl : MonoBehaviour
                 NextDelivery();
             }
         }
+
+        //Find the bowler once the counters are back, so a resumed innings keeps its bowler
+        FindNewBowler();
 
         //Set initial individual score to 0
         individualScore = 0;
@@ -639,9 +639,8 @@ public class GameControl : MonoBehaviour
             overScore = 0;
 
             // Spells repeat every 18 balls, three overs: A, then B from 7, C from 13, A again from
-            // 19, and so on up to 145. Totals outside these lists leave the current bowler in
-            // place.
-            if ((countTotal == 7) || (countTotal == 25) || (countTotal == 43) || (countTotal == 61) || (countTotal == 79) || (countTotal == 97) || (countTotal == 115) || (countTotal == 133))
+            // 19, and so on for the whole innings.
+            if (countTotal % 18 == 7)
             {
                 bowlerActiveA = false;
                 bowlerActiveB = true;
@@ -650,7 +649,7 @@ public class GameControl : MonoBehaviour
                 bowlerType = "Medium-Fast";
             }
 
-            if ((countTotal == 13) || (countTotal == 31) || (countTotal == 49) || (countTotal == 67) || (countTotal == 85) || (countTotal == 103) || (countTotal == 121) || (countTotal == 139))
+            if (countTotal % 18 == 13)
             {
                 bowlerActiveA = false;
                 bowlerActiveB = false;
@@ -659,7 +658,7 @@ public class GameControl : MonoBehaviour
                 bowlerType = "Fast-Medium";
             }
             
-            if ((countTotal == 19) || (countTotal == 37) || (countTotal == 55) || (countTotal == 73) || (countTotal == 91) || (countTotal == 109) || (countTotal == 127) || (countTotal == 145))
+            if (countTotal % 18 == 1)
             {
                 bowlerActiveA = true;
                 bowlerActiveB = false;

@@ -65,6 +65,8 @@ public class TPBasicTap : MonoBehaviour {
 		// Touchable gates every shot input in this class: 1 accepts one shot, 0 blocks until
 		// NextDelivery sets it back to 1, so each delivery gets at most one shot.
 		Touchable = 1; // can't touch when 0, can touch when 1
+		// A scene left while paused (Quit, Repeat) must not open the next one paused.
+		paused = false;
 		norms = GameObject.FindWithTag("Norms").guiText;
 		GUIQuit.active = false;
 		GUIPauseA.active = false;
@@ -87,7 +89,7 @@ public class TPBasicTap : MonoBehaviour {
 	void FingerGestures_OnTap(Vector2 fingerPos, int tapCount)
 	{
 
-		if(TPGameControl.ready)
+		if(TPGameControl.ready && Touchable == 1)
 		{
 			// Shots only count once the "Bowl" animation has reached 3 seconds, the same moment
 			// the ball is spawned; earlier taps are ignored instead of queued.
@@ -209,7 +211,7 @@ public class TPBasicTap : MonoBehaviour {
 			if(MenuMenu.controlTypeInt == 1)
 			{
 				// don't accept touch input until ball has arrived at batsman
-				if((Touchable == 1) && (TPGameControl.bowler["Bowl"].time >=3))
+				if((Touchable == 1) && (paused == false) && (TPGameControl.bowler["Bowl"].time >=3))
 				{
 			
 					

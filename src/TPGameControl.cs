@@ -119,7 +119,6 @@ public class TPGameControl : MonoBehaviour {
 		
 		required = 0;	
 		cameraRst.Play("camera_start");
-		FindNewBowler();
 		batter.Play("IdleFirst"); // was still after bowler bowled, but this was a bit late! so need to make sure they don't play at the same time
 		bowler.Play("Idle"); // was still after bowler bowled, but this was a bit late! so need to make sure they don't play at the same time		
 		
@@ -160,6 +159,8 @@ public class TPGameControl : MonoBehaviour {
 
 		}
 			
+		// The bowler is found once the counters are back, so a resumed innings keeps its bowler.
+		FindNewBowler();
 		individualScore = 0;
 
 
@@ -491,7 +492,7 @@ public class TPGameControl : MonoBehaviour {
 		// Each group steps by 18 balls, three overs, so the types take turns by over: balls 7, 25
 		// and so on bring Medium-Fast, 13, 31 and so on bring Fast-Medium, and 19, 37 and so on
 		// bring back Medium Pace.
-		if(countTotal==7 || countTotal==25 || countTotal==43 || countTotal==61 || countTotal==79 || countTotal==97  || countTotal==115 || countTotal==133) 
+		if(countTotal % 18 == 7) 
 		{
 			// medium fast
 			bowlerActiveA = false;
@@ -502,7 +503,7 @@ public class TPGameControl : MonoBehaviour {
 			bowlerType = "Medium-Fast";
 		}
 		
-		if(countTotal==13 || countTotal==31 || countTotal==49 || countTotal==67 || countTotal==85 || countTotal==103  || countTotal==121 || countTotal==139) 
+		if(countTotal % 18 == 13) 
 		{
 			// fast medium
 			bowlerActiveA = false;
@@ -513,7 +514,7 @@ public class TPGameControl : MonoBehaviour {
 			bowlerType = "Fast-Medium";
 		}
 		
-		if(countTotal==19 || countTotal==37 || countTotal==55 || countTotal==73 || countTotal==91 || countTotal==109  || countTotal==127 || countTotal==145) 
+		if(countTotal % 18 == 1) 
 		{
 			// medium pace
 			bowlerActiveA = true;

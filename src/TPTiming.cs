@@ -318,10 +318,8 @@ public class TPTiming : MonoBehaviour
 					VectorY = 0.1f;
 					VectorZ = 0.5f;
 					speedMultiplier = 2f*reboundMultiplier;
+					StartCoroutine(HitBall());
 				}
-				// Runs for every slog, so a good-timing slog fires HitBall twice; other grades
-				// still push the ball with the last speed and vector set.
-				StartCoroutine(HitBall());
 			}	
 			
 			//COVER DRIVE-----------------------------------------------------------------
@@ -422,7 +420,7 @@ public class TPTiming : MonoBehaviour
 				delay = 0.2f;
 			else delay = 0.3f;
 			defendTiming = 2;
-			timing = 1;
+			timing = 2;
 		}
 		if(localTimeScaled>=0.45*localTimingLimit && localTimeScaled<= 0.5*localTimingLimit)
 		{												
@@ -432,7 +430,7 @@ public class TPTiming : MonoBehaviour
 				delay = 0.2f;
 			else delay = 0.25f;
 			defendTiming = 3;
-			timing = 1;
+			timing = 3;
 		}
 		
 		if(localTimeScaled>=0.5*localTimingLimit && localTimeScaled<=0.55*localTimingLimit)
@@ -475,11 +473,12 @@ public class TPTiming : MonoBehaviour
 			timing = 7;
 			defendTiming = 7;
 		}
-		// Past 16 the grade is reset to 0, the same as very early, and the timing text is left as
-		// it was.
+		// Past 16 the grade is reset to 0, the same as very early, and the timing text stays
+		// "Very Late".
 		if(localTimeScaled>=0.8*localTimingLimit)
 		{
 			multiplier = 0f;
+			GUITiming.text = "Very Late";
 			delay = 0f;
 			timing = 0;
 			defendTiming = 0;

@@ -228,8 +228,8 @@ public class MatchFlowTests
 	public void J11_AWicketShowsTheChangeoverAndTheInningsResumes()
 	{
 		Play.Innings("currentMatch", 3, "m3", 1, "CountryID", 3);
-		Play.Ball(Release, () => Bowler.pullOn);
-		string bowler = Play.Text("bowler");
+		Play.Ball(Release, () => Bowler.pullOn && GameControl.bowlerType != "Medium Pace");
+		string bowler = Play.Text("bowler"), type = GameControl.bowlerType;
 		Play.SwipeAt(13f, Bowler.ballSpeed, -100, 0);
 		Engine.Wait(1.1f);
 		Assert.Equal("Main_changeover", Engine.scene);
@@ -243,6 +243,7 @@ public class MatchFlowTests
 		Assert.StartsWith("9 / 115    Need 30 from", Play.Text("GUIScore"));
 		Play.Ball(Release, () => true);
 		Assert.Equal(PlayerPrefs.GetInt("countTotal") + 1, GameControl.countTotal);
+		Assert.Equal(type, GameControl.bowlerType);
 		Assert.Equal(9, Initialise.wicketsLost);
 	}
 

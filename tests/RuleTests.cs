@@ -15,14 +15,18 @@ public class RuleTests
 	public void GetTimingGradesTheTapAgainstTheBallSpeed(float x, int timing, int defendTiming, string label, float multiplier)
 	{
 		Play.Start("Loading");
-		Timing.GUITiming = new GameObject("t").AddComponent<GUIText>();
-		Timing.GUITiming.text = "before";
+		GUIText text = Timing.GUITiming = TPTiming.GUITiming = new GameObject("t").AddComponent<GUIText>();
+		text.text = "before";
 		Bowler.ballSpeed = 20;
-		Timing.delta = x / 20;
+		Timing.delta = TPTiming.delta = x / 20;
 		Assert.Equal(multiplier, Timing.GetTiming());
 		Assert.Equal(timing, Timing.timing);
 		Assert.Equal(defendTiming, Timing.defendTiming);
-		Assert.Equal(label, Timing.GUITiming.text);
+		Assert.Equal(label, text.text);
+		text.text = "before";
+		Assert.Equal(multiplier, TPTiming.GetTiming());
+		Assert.Equal(new[] { timing, defendTiming }, new[] { TPTiming.timing, TPTiming.defendTiming });
+		Assert.Equal(label, text.text);
 	}
 
 	[Fact]
