@@ -81,13 +81,14 @@ public class TrainBasicTap : MonoBehaviour {
 		// Taps count only in tutorial step 0, or in free play once the ball has been bowled.
 		if(TutorialA.TutLevel == 0 || (TutorialA.TutLevel == 100&& TrainGameControl.BowledFlag ==1))
 		{
-			// A tap counts only between 0.2 and 2 seconds of game time.
-			if(TrainGameControl.gameTime >= 0.2 && TrainGameControl.gameTime <=2.0)
+			// A tap counts only between 0.2 and 2 seconds of game time, and only while no shot has
+			// been played for this ball.
+			if(Touchable == 1 && TrainGameControl.gameTime >= 0.2 && TrainGameControl.gameTime <=2.0)
 			{
 				Tapped();
 				
-				// Touchable 0 stops the swipe check in FixedUpdate from playing a second shot for
-				// the same ball.
+				// Touchable 0 stops this handler and the swipe check in FixedUpdate from playing a
+				// second shot for the same ball.
 				Touchable=0;
 				tapTime = Time.time;
 				hitFlag = true;

@@ -14,7 +14,7 @@ public class TrainMarker : MonoBehaviour
 
 	/// <summary>
 	/// Called by TrainTiming.GetTiming with every graded shot; the words are the ones
-	/// Timing.GetTiming uses. Timing 1 is both early bands, told apart by defendTiming 2 or 3.
+	/// Timing.GetTiming uses.
 	/// </summary>
 	public static void SetMarker (int timing, int defendTiming)
 	{
@@ -22,11 +22,11 @@ public class TrainMarker : MonoBehaviour
 		{
 			GUITiming.text = "Very Early";
 		}
-		if (timing == 1 && defendTiming == 2)
+		if (timing == 2)
 		{
 			GUITiming.text = "Early";
 		}
-		if (timing == 1 && defendTiming == 3)
+		if (timing == 3)
 		{
 			GUITiming.text = "Early Good";
 		}

@@ -75,7 +75,7 @@ public class TrainShotResult : MonoBehaviour {
         guiSix.enabled = false;
         guiOut.enabled = false;
         guiGood.enabled = false;
-        // The instruction text and banner stay hidden until FixedUpdate sees that tutorial mode is
+        // The instruction text and banner stay hidden until Update sees that tutorial mode is
         // on.
         guiInstructBanner.active = false;
         mission3Track = 0;
@@ -88,18 +88,17 @@ public class TrainShotResult : MonoBehaviour {
     }
 
     /// <summary>
-    /// Runs on the physics tick, so the skip button and instruction text are reapplied every step
-    /// for as long as tutorial mode is on.
+    /// Runs every frame, so the skip button and instruction text are reapplied every frame for as
+    /// long as tutorial mode is on, and a touch on the skip button is read once.
     /// </summary>
-    void FixedUpdate()
+    void Update()
     {
         if (TutorialA.TutorialMode == true)
         {
             guiSkip.enabled = true;
             guiSkipText.enabled = true;
             // A touch that stays on the button only starts Next in the frame its phase is Began.
-            // Tapping more than once can still queue several coroutines, and each one increments
-            // TutLevel.
+            // The first Next to finish reloads the scene, which ends any later one.
             foreach (Touch touchList in Input.touches)
             {
                 if (guiSkip.enabled == true && guiSkip.HitTest(touchList.position))
@@ -155,7 +154,7 @@ public class TrainShotResult : MonoBehaviour {
             sixHit = 0;
         }
 
-        // This fires once per ball. resultFlag is cleared at the end, so a later physics step does
+        // This fires once per ball. resultFlag is cleared at the end, so a later frame does
         // not add incrementalRuns again.
         if (GameControl.gameTime >= 6f && resultFlag == true)
         {

@@ -175,9 +175,9 @@ public class TrainTiming : MonoBehaviour {
                 if (timing == 3 || timing == 5)
                 {
 					TrainGameControl.holdTime = 7;
-                    // The int overload of Random.Range excludes the maximum, so sign is only ever
-                    // -1 or 0, and signA is always 1.
-                    sign = Random.Range(-1, 1);
+                    // The int overload of Random.Range excludes the maximum, so sign is -1, 0 or 1:
+                    // the ball lifts in two draws of three and dips in one.
+                    sign = Random.Range(-1, 2);
                     if (sign == -1 || sign == 0)
                     {
                         signA = 1.0f;
@@ -390,7 +390,7 @@ public class TrainTiming : MonoBehaviour {
             defendTiming = 0;
         }
         
-        // In the two early bands, defendTiming is 2 or 3 but timing stays 1.
+        // The two early bands grade 2 and 3.
         if (delta2 >= (0.4 * speed) && delta2 <= (0.45 * speed))
         {
             multiplier = 0.5f;
@@ -405,7 +405,7 @@ public class TrainTiming : MonoBehaviour {
                 delay = 0.3f;
             }
             defendTiming = 2;
-            timing = 1;
+            timing = 2;
         }
         
         if (delta2 >= (0.45 * speed) && delta2 <= (0.50 * speed))
@@ -420,7 +420,7 @@ public class TrainTiming : MonoBehaviour {
                 delay = .25f;
             }
             defendTiming = 3;
-            timing = 1;
+            timing = 3;
         }
         
         if (delta2 >= (0.50 * speed) && delta2 <= (0.55 * speed))

@@ -41,11 +41,15 @@ public class NetsTests
 			Engine.Wait(1.1f);
 			Assert.Equal(shot == 2 ? 3 : 2, TutorialA.TutLevel);
 		}
+		// Frames twice as long, two physics steps each: a skip still moves on one lesson.
+		Time.timeScale = 2;
 		for (int lesson = 3; lesson <= 5; lesson++)
 		{
+			Assert.Equal(lesson, TutorialA.TutLevel);
 			Play.Tap("GUISkip");
 			Engine.Wait(1.1f);
 		}
+		Time.timeScale = 1;
 		Assert.Equal("MenuMain", Engine.scene);
 		Assert.False(TutorialA.TutorialMode);
 		Assert.Equal(1, PlayerPrefs.GetInt("FirstUse"));
@@ -100,6 +104,8 @@ public class NetsTests
 		Engine.Frame();
 		Play.Ball(Release, () => true);
 		Play.SwipeAt(10.5f, TrainBowlingMachine.ballSpeed, 0, 100);
+		Engine.Tap(null);
+		Assert.False(TrainBasicTap.defendPlayed);
 		Assert.Equal(0, TrainBasicTap.Touchable);
 		Assert.True(TrainBasicTap.straightDrivePlayed || TrainBasicTap.coverDrivePlayed || TrainBasicTap.slogPlayed);
 		Play.Ball(Release, () => true);

@@ -15,10 +15,10 @@ public class RuleTests
 	public void GetTimingGradesTheTapAgainstTheBallSpeed(float x, int timing, int defendTiming, string label, float multiplier)
 	{
 		Play.Start("Loading");
-		GUIText text = Timing.GUITiming = TPTiming.GUITiming = new GameObject("t").AddComponent<GUIText>();
+		GUIText text = Timing.GUITiming = TPTiming.GUITiming = TrainMarker.GUITiming = new GameObject("t").AddComponent<GUIText>();
 		text.text = "before";
-		Bowler.ballSpeed = 20;
-		Timing.delta = TPTiming.delta = x / 20;
+		Bowler.ballSpeed = TrainBowlingMachine.ballSpeed = 20;
+		Timing.delta = TPTiming.delta = TrainTiming.delta = x / 20;
 		Assert.Equal(multiplier, Timing.GetTiming());
 		Assert.Equal(timing, Timing.timing);
 		Assert.Equal(defendTiming, Timing.defendTiming);
@@ -27,6 +27,10 @@ public class RuleTests
 		Assert.Equal(multiplier, TPTiming.GetTiming());
 		Assert.Equal(new[] { timing, defendTiming }, new[] { TPTiming.timing, TPTiming.defendTiming });
 		Assert.Equal(label, text.text);
+		// The nets' marker shows a tap past very late as timing 0, "Very Early".
+		Assert.Equal(multiplier, TrainTiming.GetTiming());
+		Assert.Equal(new[] { timing, defendTiming }, new[] { TrainTiming.timing, TrainTiming.defendTiming });
+		Assert.Equal(x > 16 ? "Very Early" : label, text.text);
 	}
 
 	[Fact]
