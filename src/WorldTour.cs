@@ -129,7 +129,7 @@ public class WorldTour : MonoBehaviour
 		changePlayerForce.active = false;
 		changePlayerMode = false;
 		
-		// Hide every image before CheckValues picks the opposition. FixedUpdate only ever switches
+		// Hide every image before CheckValues picks the opposition. Update only ever switches
 		// images on, so anything left over would stay visible.
 		ClearAllImages();
 		
@@ -185,7 +185,7 @@ public class WorldTour : MonoBehaviour
 		if(matchCount <= 49){
 			
 			// The transition animations start before the index changes. The images are then
-			// cleared, and FixedUpdate lights the new opposition's set on its next run.
+			// cleared, and Update lights the new opposition's set on its next run.
 			flagsMoving.animation.Play("worldTour_right");
 			movingSecond.animation.Play("worldTour_rightA");
 			
@@ -218,12 +218,12 @@ public class WorldTour : MonoBehaviour
 		}
 	}
 	
-	void FixedUpdate(){
+	void Update(){
 		
 		// The skip offer appears only when all four hold: the flag is 1, the skip is unused, the
-		// screen shows the saved current match, and that match is not 10. The same test guards the
-		// tap below, so a hidden button cannot be pressed.
-		if(PlayerPrefs.GetInt("FacebookActiveB") == 1 && PlayerPrefs.GetInt("skipUsed") == 0 && PlayerPrefs.GetInt("currentMatch") == matchCount && matchCount != 10){
+		// screen shows the saved current match, and that match is neither 10 nor the last. The same
+		// test guards the tap below, so a hidden button cannot be pressed.
+		if(PlayerPrefs.GetInt("FacebookActiveB") == 1 && PlayerPrefs.GetInt("skipUsed") == 0 && PlayerPrefs.GetInt("currentMatch") == matchCount && matchCount != 10 && matchCount != 50){
 			
 			missionSkip = true;
 			missionSkipButton.active = true;
@@ -306,7 +306,6 @@ public class WorldTour : MonoBehaviour
 				if(myTouch.phase == TouchPhase.Began){		
 
 					playButtonA.active = true;
-					loading.active = true;
 				
 					// The player's country cannot face itself. Instead of loading the match, the
 					// screen shows the prompt to choose a new player.
@@ -316,6 +315,7 @@ public class WorldTour : MonoBehaviour
 						changePlayerMode = true;
 					}
 					else{						
+						loading.active = true;
 						// Cleared before every match load.
 						PlayerPrefs.SetInt("NotFirstWicket", 0);
 						Application.LoadLevel("Main");
@@ -337,7 +337,7 @@ public class WorldTour : MonoBehaviour
 				}
 			}
 			
-			if(missionSkipButton.HitTest(myTouch.position) && PlayerPrefs.GetInt("currentMatch") == matchCount && PlayerPrefs.GetInt("skipUsed") == 0 && PlayerPrefs.GetInt("FacebookActiveB") == 1 && matchCount != 10){
+			if(missionSkipButton.HitTest(myTouch.position) && PlayerPrefs.GetInt("currentMatch") == matchCount && PlayerPrefs.GetInt("skipUsed") == 0 && PlayerPrefs.GetInt("FacebookActiveB") == 1 && matchCount != 10 && matchCount != 50){
 			
 				if(myTouch.phase == TouchPhase.Began){
 					
@@ -456,8 +456,9 @@ public class WorldTour : MonoBehaviour
 		
 		
 		
-		// Swipe handling runs after the buttons in the same frame and only while Touchable is 1.
-		if(Input.touchCount > 0 && Touchable == 1){
+		// Swipe handling runs after the buttons in the same frame, only while Touchable is 1 and no
+		// forced player change is shown.
+		if(Input.touchCount > 0 && Touchable == 1 && !changePlayerMode){
 			
 			if (Input.GetTouch(0).phase == TouchPhase.Moved){
 				
@@ -1053,8 +1054,8 @@ public class WorldTour : MonoBehaviour
 		
 		
 		
-		// These keys are what FixedUpdate reads every frame to build the situation, runs and
-		// wickets texts, so they must be written before the next FixedUpdate.
+		// These keys are what Update reads every frame to build the situation, runs and
+		// wickets texts, so they must be written before the next Update.
 		PlayerPrefs.SetInt("OppositionID", oppositionIDSelect);
 		
 		PlayerPrefs.SetInt("TargetInit", targetSelect);

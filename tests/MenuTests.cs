@@ -204,7 +204,10 @@ public class MenuTests
 		Assert.Equal("6 wickets in hand", Play.Text("remainingWickets"));
 		Assert.Equal("Twenty20 International", Play.Text("T20orODI"));
 		Assert.False(Play.Shown("lockBGA"));
+		// Frames twice as long, two physics steps each: one tap still steps one match.
+		Time.timeScale = 2;
 		Play.Tap("forwardListButton");
+		Time.timeScale = 1;
 		Assert.Equal("Match 2/50", Play.Text("matchListText"));
 		Assert.True(Play.Shown("lockBGA"));
 		Assert.Equal("Win previous match\nto unlock", Play.Text("unlockText"));
@@ -256,6 +259,10 @@ public class MenuTests
 		Play.Tap("playButton");
 		Engine.Frame();
 		Assert.Equal("6 / 120    Need 25 from 24", Play.Text("GUIScore"));
+		Play.Start("WorldTour", "FacebookActiveB", 1, "currentMatch", 50);
+		Assert.False(Play.Shown("missionSkipButton"));
+		Play.Tap("missionSkipButton");
+		Assert.Equal(50, WorldTour.matchCount);
 	}
 
 	[Fact]
