@@ -221,8 +221,8 @@ public class WorldTour : MonoBehaviour
 	void Update(){
 		
 		// The skip offer appears only when all four hold: the flag is 1, the skip is unused, the
-		// screen shows the saved current match, and that match is neither 10 nor the last. The same
-		// test guards the tap below, so a hidden button cannot be pressed.
+		// screen shows the saved current match, and that match is neither 10 nor the last.
+		// missionSkip also guards the tap below, so a hidden button cannot be pressed.
 		if(PlayerPrefs.GetInt("FacebookActiveB") == 1 && PlayerPrefs.GetInt("skipUsed") == 0 && PlayerPrefs.GetInt("currentMatch") == matchCount && matchCount != 10 && matchCount != 50){
 			
 			missionSkip = true;
@@ -337,7 +337,7 @@ public class WorldTour : MonoBehaviour
 				}
 			}
 			
-			if(missionSkipButton.HitTest(myTouch.position) && PlayerPrefs.GetInt("currentMatch") == matchCount && PlayerPrefs.GetInt("skipUsed") == 0 && PlayerPrefs.GetInt("FacebookActiveB") == 1 && matchCount != 10 && matchCount != 50){
+			if(missionSkipButton.HitTest(myTouch.position) && missionSkip){
 			
 				if(myTouch.phase == TouchPhase.Began){
 					
