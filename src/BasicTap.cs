@@ -231,13 +231,12 @@ public class BasicTap : MonoBehaviour {
 	      {
 	          // Update delta position each frame
 	          touchDelta = Input.GetTouch(0).deltaPosition;
-	          float deltaTime = Input.GetTouch(0).deltaTime;
 				
 	          // The delta is converted to percent of screen size, so the threshold is independent
 	          // of resolution: a 20 px move on a 1000 px wide screen gives 2, which passes the 1
 	          // threshold.
-	          normalisedPos.x = (touchDelta.x / (float)Screen.width) * (100);
-	          normalisedPos.y = (touchDelta.y / (float)Screen.height) * (100);				
+	          normalisedPos.x = (touchDelta.x / Screen.width) * (100);
+	          normalisedPos.y = (touchDelta.y / Screen.height) * (100);				
 				
 				if(norms)
 	          	norms.text = "Norm X: " + normalisedPos.x + "  Norm Y: " + normalisedPos.y;

@@ -68,7 +68,7 @@ public class Fireworks : MonoBehaviour
 
             // Each pass spawns one random firework and one random sound, then the delay coroutine
             // sets the flag again, so once started the show repeats until the scene changes.
-            ParticleSystem firework = (ParticleSystem)Instantiate(chosenType, chosenLocation, Quaternion.identity);
+            Instantiate(chosenType, chosenLocation, Quaternion.identity);
             Instantiate(chosenAudio, Vector3.zero, Quaternion.identity);
 
             StartCoroutine(FWDelay(chosenDelay));

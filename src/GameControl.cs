@@ -460,8 +460,7 @@ public class GameControl : MonoBehaviour
         if (bowler["Bowl"].time >= 3 && BowledFlag == 0)
         {
             //At temporary time during the release the ball is instantiated
-            GameObject ballClone;
-            ballClone = Instantiate(ball, GameObject.Find("BallSpawn").transform.position, Quaternion.identity) as GameObject;
+            Instantiate(ball, GameObject.Find("BallSpawn").transform.position, Quaternion.identity);
 
             //Set releaseTime to the time of release
             releaseTime = Time.time;

@@ -63,9 +63,9 @@ public class ReadyScreen : MonoBehaviour {
 		// Required rate divides runs still needed by overs left: 20 for a T20 ("isODI" 0), 50 for
 		// an ODI. E.g. target 150, score 90, 14 overs done in T20 gives 60 / 6 = 10.
 		if (PlayerPrefs.GetInt ("isODI") == 0) {
-			runRateRequiredValue = ((float)Initialise.target - (float)Timing.scoreCurrent) / (float)(20 - Initialise.countOvers);
+			runRateRequiredValue = (Initialise.target - Timing.scoreCurrent) / (float)(20 - Initialise.countOvers);
 		} else if (PlayerPrefs.GetInt ("isODI") == 1) {
-			runRateRequiredValue = ((float)Initialise.target - (float)Timing.scoreCurrent) / (float)(50 - Initialise.countOvers);			
+			runRateRequiredValue = (Initialise.target - Timing.scoreCurrent) / (float)(50 - Initialise.countOvers);			
 		}
 		// Before the first over is finished the current rate would divide by zero, so it shows 0.
 		if(Initialise.countOvers == 0) {
@@ -73,7 +73,7 @@ public class ReadyScreen : MonoBehaviour {
 		}
 		else {
 			// Current rate is runs per completed over, e.g. 45 runs after 5 overs gives 9.
-			runRateValue = (float)Timing.scoreCurrent / (float)Initialise.countOvers;
+			runRateValue = Timing.scoreCurrent / (float)Initialise.countOvers;
 		}
 		
 			readyTopLine.text = Initialise.countryName + " vs. " + Initialise.oppositionName;

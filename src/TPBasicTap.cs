@@ -291,7 +291,6 @@ public class TPBasicTap : MonoBehaviour {
 			{
 				
 				touchDelta = Input.GetTouch(0).deltaPosition;
-				float touchTime = Input.GetTouch(0).deltaTime;
 				
 				// Swipe movement is scaled to a percentage of screen size so the threshold below
 				// behaves the same on any resolution; for example a 20 pixel move on a 1000 pixel

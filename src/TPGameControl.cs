@@ -97,7 +97,7 @@ public class TPGameControl : MonoBehaviour {
 		marker = GameObject.FindGameObjectWithTag("Marker").animation;
 	
 		readyScreen = GameObject.FindGameObjectWithTag("GUIReadyScreen").GetComponent<GUITexture>();
-		readyGameObject = GameObject.FindGameObjectWithTag("ReadyGameObject").animation;;
+		readyGameObject = GameObject.FindGameObjectWithTag("ReadyGameObject").animation;
 		ready = false;
 		readyFlag = true;
 		BowledFlag = 0;
@@ -191,8 +191,8 @@ public class TPGameControl : MonoBehaviour {
 			remaining = (300 - countTotalMatch);
 		}
 		
-		strikeRateValue = ((float)Timing.scoreCurrent / (float)countTotal ) * 100;
-		mistakesValue =  ((float)Mistakes.mistakes / (float)countTotal ) * 100;
+		strikeRateValue = (Timing.scoreCurrent / (float)countTotal ) * 100;
+		mistakesValue =  (Mistakes.mistakes / (float)countTotal ) * 100;
 		if(overShow && countBalls != 0)
 		{			
 			// countBalls runs from 1 to 7 within an over, so 1 is shown as ".0"; subtracting 1
@@ -318,7 +318,7 @@ public class TPGameControl : MonoBehaviour {
 		
 		if(bowler["Bowl"].time >= 3 && BowledFlag == 0)
 		{						
-			GameObject instantiatedBall = (GameObject) Instantiate(ball, GameObject.Find("BallSpawn").transform.position, Quaternion.identity);
+			Instantiate(ball, GameObject.Find("BallSpawn").transform.position, Quaternion.identity);
 
 			releaseTime = Time.time;				
 			// resultFlag is set at release so a shot made before the ball exists does not count
