@@ -337,9 +337,9 @@ public class TPGameControl : MonoBehaviour {
 		{
 			if(Input.touchCount > 0)
 			{
-				Touch touchTS = Input.touches[0];
+				Touch touchInput = Input.touches[0];
 				
-				if((readyScreen.HitTest(touchTS.position)) && (touchTS.phase == TouchPhase.Ended))
+				if((readyScreen.HitTest(touchInput.position)) && (touchInput.phase == TouchPhase.Ended))
 				{
 					readyGameObject.Play("ready_out");
 					cameraRst.Play("camera_reset");

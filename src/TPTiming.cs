@@ -56,7 +56,7 @@ public class TPTiming : MonoBehaviour
 			TPBasicTap.hitFlag = false;
 			// Grades the tap first, so timing, defendTiming, delay and the multiplier are current
 			// for every shot branch below.
-			float localTimeScaled = GetTiming ();
+			float tempTiming = GetTiming ();
 			
 			//DEFEND--------------------------------------------------------------------------
 		
@@ -99,7 +99,7 @@ public class TPTiming : MonoBehaviour
 						VectorX = -1; 
 						VectorY = 0.05f;
 						VectorZ = 0.5f;
-						speedMultiplier = (3.5f)*localTimeScaled*reboundMultiplier;	
+						speedMultiplier = (3.5f)*tempTiming*reboundMultiplier;	
 						StartCoroutine(HitBall());
 						Timing.scoreCurrent += 6;
 						StartCoroutine(TPShotResult.ShowResultDelay(6,0.5f));	
@@ -114,7 +114,7 @@ public class TPTiming : MonoBehaviour
 						VectorY = -0.05f;
 						VectorZ = -0.5f;
 						
-						speedMultiplier = (2.5f)*localTimeScaled*reboundMultiplier;
+						speedMultiplier = (2.5f)*tempTiming*reboundMultiplier;
 						StartCoroutine(HitBall());
 						Timing.scoreCurrent += 4;
 						StartCoroutine(TPShotResult.ShowResultDelay(4,0.5f));	
@@ -210,7 +210,7 @@ public class TPTiming : MonoBehaviour
 					VectorX = -1;
 					VectorY = 0.55f;
 					VectorZ = -0.5f;
-					speedMultiplier = (1.5f)*localTimeScaled*reboundMultiplier;
+					speedMultiplier = (1.5f)*tempTiming*reboundMultiplier;
 					StartCoroutine(HitBall());
 					Timing.scoreCurrent += 6;
 					StartCoroutine(TPShotResult.ShowResultDelay(6,0.5f));	

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class TrainBall : MonoBehaviour {
 
-	private int flag;
+	private int launchFlag;
 	public Animation batter;
 	public AudioSource backNetAudio;
 	
@@ -11,17 +11,17 @@ public class TrainBall : MonoBehaviour {
 		batter = GameObject.FindGameObjectWithTag("Batter").animation;
 		TrainBowlingMachine.chooseLength();
 
-		flag = 0;
+		launchFlag = 0;
 		TrainGameControl.stumpsHit = false;
 	}
 	
 	void FixedUpdate () 
 	{
-		if (flag == 0)
+		if (launchFlag == 0)
 		{
-			// Applied in the first physics step only; flag stops the push from repeating.
+			// Applied in the first physics step only; launchFlag stops the push from repeating.
 			rigidbody.AddForce(new Vector3(-TrainBowlingMachine.line,TrainBowlingMachine.length,1.0f) * (TrainBowlingMachine.ballSpeed*-1), ForceMode.Impulse);
-			flag = 1;
+			launchFlag = 1;
 			
 		}
 		// Three seconds after release the ball is removed whether or not it was hit.

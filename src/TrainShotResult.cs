@@ -99,11 +99,11 @@ public class TrainShotResult : MonoBehaviour {
             guiSkipText.enabled = true;
             // A touch that stays on the button only starts Next in the frame its phase is Began.
             // The first Next to finish reloads the scene, which ends any later one.
-            foreach (Touch touchList in Input.touches)
+            foreach (Touch touch in Input.touches)
             {
-                if (guiSkip.enabled == true && guiSkip.HitTest(touchList.position))
+                if (guiSkip.enabled == true && guiSkip.HitTest(touch.position))
                 {
-                    if (touchList.phase == TouchPhase.Began)
+                    if (touch.phase == TouchPhase.Began)
                     {
                         guiSkipA.active = true;
                         StartCoroutine(Next());

@@ -49,8 +49,7 @@ public class TrainTiming : MonoBehaviour {
             // physics steps may pass.
             TrainBasicTap.hitFlag = false;
 
-            // This local hides the static field, but GetTiming writes the same value into both.
-            float multiplier = GetTiming();
+            float tempTiming = GetTiming();
 
             if (TrainBasicTap.defendPlayed == true)
             {          
@@ -82,7 +81,7 @@ public class TrainTiming : MonoBehaviour {
                     VectorX = -1.0f;
                     VectorY = 0.05f;
                     VectorZ = 0.5f;
-                    speedMultiplier = 3.5f * multiplier * reboundMultiplier;
+                    speedMultiplier = 3.5f * tempTiming * reboundMultiplier;
                     StartCoroutine(HitBall());
                 }
 
@@ -91,7 +90,7 @@ public class TrainTiming : MonoBehaviour {
                     VectorX = -1.0f;
                     VectorY = -0.05f;
                     VectorZ = -0.5f;
-                    speedMultiplier = 2.5f * multiplier * reboundMultiplier;
+                    speedMultiplier = 2.5f * tempTiming * reboundMultiplier;
                     StartCoroutine(HitBall());
                 }
 
@@ -156,7 +155,7 @@ public class TrainTiming : MonoBehaviour {
                     VectorX = -1.0f;
                     VectorY = 0.55f;
                     VectorZ = -0.5f;
-                    speedMultiplier = 1.50f * multiplier * reboundMultiplier;
+                    speedMultiplier = 1.50f * tempTiming * reboundMultiplier;
                     StartCoroutine(HitBall());
                 }
             }
@@ -372,18 +371,18 @@ public class TrainTiming : MonoBehaviour {
     }
 
     /// <summary>
-    /// delta2 is tap delay multiplied by ball speed. It is compared with bands that are fractions
+    /// tempDelta is tap delay multiplied by ball speed. It is compared with bands that are fractions
     /// of 20. For example, a 0.45 s delay at speed 23 gives about 10.35, which is inside 10 to 11,
     /// so it is graded perfect (timing 4, multiplier 1).
     /// </summary>
     public static float GetTiming()
     {
-        float delta2 = delta * TrainBowlingMachine.ballSpeed;
-        float speed = 20.0f;
+        float tempDelta = delta * TrainBowlingMachine.ballSpeed;
+        float maximum = 20.0f;
         
         // The band edges overlap at each boundary, and the later if wins. So exactly 10.0 is
         // graded 4, not 3.
-        if (delta2 <= (0.4 * speed))
+        if (tempDelta <= (0.4 * maximum))
         {
             multiplier = 0f;
             timing = 0;
@@ -391,7 +390,7 @@ public class TrainTiming : MonoBehaviour {
         }
         
         // The two early bands grade 2 and 3.
-        if (delta2 >= (0.4 * speed) && delta2 <= (0.45 * speed))
+        if (tempDelta >= (0.4 * maximum) && tempDelta <= (0.45 * maximum))
         {
             multiplier = 0.5f;
             // Faster balls get a shorter delay before impact, so the hit lands in step with the
@@ -408,7 +407,7 @@ public class TrainTiming : MonoBehaviour {
             timing = 2;
         }
         
-        if (delta2 >= (0.45 * speed) && delta2 <= (0.50 * speed))
+        if (tempDelta >= (0.45 * maximum) && tempDelta <= (0.50 * maximum))
         {
             multiplier = 0.75f;
             if (TrainBowlingMachine.ballSpeed > 23.0f)
@@ -423,7 +422,7 @@ public class TrainTiming : MonoBehaviour {
             timing = 3;
         }
         
-        if (delta2 >= (0.50 * speed) && delta2 <= (0.55 * speed))
+        if (tempDelta >= (0.50 * maximum) && tempDelta <= (0.55 * maximum))
         {
             multiplier = 1f;
             if (TrainBowlingMachine.ballSpeed > 23.0f)
@@ -438,7 +437,7 @@ public class TrainTiming : MonoBehaviour {
             timing = 4;
         }
         
-        if (delta2 >= (0.55 * speed) && delta2 <= (0.60 * speed))
+        if (tempDelta >= (0.55 * maximum) && tempDelta <= (0.60 * maximum))
         {
             multiplier = 0.75f;            
             if (TrainBowlingMachine.ballSpeed > 23.0f)
@@ -453,7 +452,7 @@ public class TrainTiming : MonoBehaviour {
             defendTiming = 5;
         }
         
-        if (delta2 >= (0.60 * speed) && delta2 <= (0.70 * speed))
+        if (tempDelta >= (0.60 * maximum) && tempDelta <= (0.70 * maximum))
         {
             multiplier = 0.5f;            
             if (TrainBowlingMachine.ballSpeed > 23.0f)
@@ -468,7 +467,7 @@ public class TrainTiming : MonoBehaviour {
             defendTiming = 6;
         }
         
-        if (delta2 >= (0.70 * speed) && delta2 <= (0.80 * speed))
+        if (tempDelta >= (0.70 * maximum) && tempDelta <= (0.80 * maximum))
         {
             multiplier = 0f;
             delay = 0;
@@ -476,7 +475,7 @@ public class TrainTiming : MonoBehaviour {
             defendTiming = 7;
         }
         
-        if (delta2 >= (0.80 * speed))
+        if (tempDelta >= (0.80 * maximum))
         {
             multiplier = 0f;
             delay = 0;
