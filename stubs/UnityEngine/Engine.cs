@@ -202,7 +202,7 @@ namespace UnityEngine
 		/// <summary>Elements get cells 20 by 10 pixels, 64 to a row, in the lower 600 pixels of the screen.</summary>
 		internal static int CellAt(Vector3 p)
 		{
-			if (p.x < 0 || p.x >= 1280 || p.y < 0 || p.y >= 600) return -1;
+			if (p.x < 0 || p.x >= Screen.width || p.y < 0 || p.y >= 600) return -1;
 			return (int)(p.y / 10) * 64 + (int)(p.x / 20);
 		}
 

@@ -50,7 +50,7 @@ namespace UnityEngine
 		public Component AddComponent(Type type)
 		{
 			foreach (RequireComponent need in type.GetCustomAttributes(typeof(RequireComponent), true))
-				if (Find(need.m_Type0) == null) AddComponent(need.m_Type0);
+				if (Find(need.requiredComponent) == null) AddComponent(need.requiredComponent);
 			Component c = (Component)Activator.CreateInstance(type);
 			c.gameObject = this;
 			components.Add(c);

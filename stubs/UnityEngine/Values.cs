@@ -90,8 +90,8 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute
 	{
-		public Type m_Type0;
-		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
+		public Type requiredComponent;
+		public RequireComponent(Type requiredComponent) { this.requiredComponent = requiredComponent; }
 	}
 
 	public class WaitForSeconds
