@@ -7,7 +7,7 @@ public class MatchTests
 	static float Release() { return GameControl.releaseTime; }
 
 	[Fact]
-	public void J7_InningsPlaysDeliveriesGradesTheSwipeAndScoresTheSweptSix()
+	public void InningsPlaysDeliveriesGradesTheSwipeAndScoresTheSweptSix()
 	{
 		Play.Innings("FacebookActiveA", 1);
 		Assert.Equal("4 / 130    Need 20 from 30", Play.Text("GUIScore"));
@@ -166,7 +166,7 @@ public class MatchFlowTests
 	}
 
 	[Fact]
-	public void J8_PauseStopsTimeAndOffersQuitAndRepeat()
+	public void PauseStopsTimeAndOffersQuitAndRepeat()
 	{
 		Play.Innings();
 		Play.Tap("Reset");
@@ -189,7 +189,7 @@ public class MatchFlowTests
 	}
 
 	[Fact]
-	public void J9_ButtonControlsPlayTheShots()
+	public void ButtonControlsPlayTheShots()
 	{
 		Play.Start("MenuMain");
 		Play.Tap("ControlsButton");
@@ -210,7 +210,7 @@ public class MatchFlowTests
 	}
 
 	[Fact]
-	public void J10_AMissionMetShowsItsPanelOnceAndTheMenuTicksIt()
+	public void AMissionMetShowsItsPanelOnceAndTheMenuTicksIt()
 	{
 		Play.Innings("currentMatch", 3, "m3", 1);
 		Play.Ball(Release, () => Bowler.pullOn);
@@ -225,7 +225,7 @@ public class MatchFlowTests
 	}
 
 	[Fact]
-	public void J11_AWicketShowsTheChangeoverAndTheInningsResumes()
+	public void AWicketShowsTheChangeoverAndTheInningsResumes()
 	{
 		Play.Innings("currentMatch", 3, "m3", 1, "CountryID", 3);
 		Play.Ball(Release, () => Bowler.pullOn && GameControl.bowlerType != "Medium Pace");
@@ -248,7 +248,7 @@ public class MatchFlowTests
 	}
 
 	[Fact]
-	public void J12_ResultScreenRepeatsOrQuitsAndAdvertisesOnlyWithoutTheUnlock()
+	public void ResultScreenRepeatsOrQuitsAndAdvertisesOnlyWithoutTheUnlock()
 	{
 		Play.Start("MenuMain");
 		Engine.Wait(30);

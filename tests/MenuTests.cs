@@ -4,7 +4,7 @@ using Xunit;
 public class MenuTests
 {
 	[Fact]
-	public void J1_SplashSendsANewPlayerToThePickerOnEasyAfterSixSeconds()
+	public void SplashSendsANewPlayerToThePickerOnEasyAfterSixSeconds()
 	{
 		Play.Start("Loading");
 		Assert.Contains("InMobiAndroid.initialize YOUR_INMOBI_APP_ID", Play.printed);
@@ -16,7 +16,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J1_AReturningPlayerStartsOnTheMainMenuOnRealByDefault()
+	public void AReturningPlayerStartsOnTheMainMenuOnRealByDefault()
 	{
 		string file = System.IO.Path.GetTempFileName();
 		Engine.BuildScene = Scenes.Build;
@@ -41,7 +41,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J2_PickerLocksPaidTeamsAndSendsAFirstPlayToTheTutorial()
+	public void PickerLocksPaidTeamsAndSendsAFirstPlayToTheTutorial()
 	{
 		Play.Start("MenuPlayer");
 		Assert.Equal("India", Play.Text("countryName"));
@@ -88,7 +88,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J3_MainMenuShowsModeControlsAndTopScoreAndPlayOpensTheTour()
+	public void MainMenuShowsModeControlsAndTopScoreAndPlayOpensTheTour()
 	{
 		Play.Start("MenuMain", "Difficulty", 1, "indScore", 42);
 		Engine.Frame();
@@ -132,7 +132,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J4_ChangingDifficultyWipesMissionsAndScores()
+	public void ChangingDifficultyWipesMissionsAndScores()
 	{
 		Play.Start("Difficulty", "Difficulty", 2, "mission3Complete", 1, "indScore", 50, "TopScore", 70);
 		Assert.True(Play.Shown("ButtonHardA"));
@@ -159,7 +159,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J5_MissionsMenuTicksBothPagesAndTheSocialButtons()
+	public void MissionsMenuTicksBothPagesAndTheSocialButtons()
 	{
 		Play.Start("MenuMissions", "mission2Complete", 1, "mission7Complete", 1);
 		Assert.True(Play.Shown("MenuTick2"));
@@ -193,7 +193,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J6_WorldTourShowsEachMatchAndPlaysOnlyUnlockedOnes()
+	public void WorldTourShowsEachMatchAndPlaysOnlyUnlockedOnes()
 	{
 		Play.Start("WorldTour");
 		Engine.Frame();

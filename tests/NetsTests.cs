@@ -12,7 +12,7 @@ public class NetsTests
 	}
 
 	[Fact]
-	public void J13_TutorialTeachesEachLessonThenReturnsToTheMenu()
+	public void TutorialTeachesEachLessonThenReturnsToTheMenu()
 	{
 		Play.Start("MenuMain");
 		Play.Tap("ButtonTutorial");
@@ -114,7 +114,7 @@ public class NetsTests
 	}
 
 	[Fact]
-	public void J14_TrainingBowlsRandomBallsGradesShotsAndPauses()
+	public void TrainingBowlsRandomBallsGradesShotsAndPauses()
 	{
 		Play.Start("MenuMain", "IAPUnlocked", 1);
 		Play.Tap("TrainButton");

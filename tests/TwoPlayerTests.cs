@@ -15,7 +15,7 @@ public class TwoPlayerTests
 	}
 
 	[Fact]
-	public void J15_TwoPlayerInningsTakesAShotEveryDelivery()
+	public void TwoPlayerInningsTakesAShotEveryDelivery()
 	{
 		Innings();
 		Play.Ball(Release, () => Bowler.lineIndex == 0);
